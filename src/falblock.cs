@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class falblock : MonoBehaviour
+{
+    Rigidbody2D rd;
+    public bool onwhat;
+    public float ontimes;
+    float times;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        onwhat = false;
+        rd = GetComponent<Rigidbody2D>();
+    }
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.tag == "Player")
+        {
+            onwhat = true;
+
+        }
+    }
+    private void OnTriggerExit2D(Collider2D collision)
+    {
+        if (collision.tag == "Player")
+        {
+            onwhat = false;
+
+        }
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        rd.AddForce(transform.up * -20f);
+        if (times > ontimes)
+        {
+            rd.constraints = RigidbodyConstraints2D.None;
+            rd.constraints = RigidbodyConstraints2D.FreezePositionX | RigidbodyConstraints2D.FreezeRotation;
+        }
+        if (onwhat)
+        {
+            times += Time.deltaTime;
+        }
+        else
+        {
+            times = 0;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class nextgo : MonoBehaviour
+{
+    public GameObject anm;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        botton move = GetComponent<botton>();
+        if (move.inp)
+        {
+            anm.SetActive(true);
+            Animator anim = anm.GetComponent<Animator>();
+            anim.SetBool("gobuy", true);
+            Invoke("startt", 1f);
+        }
+    }
+    void startt()
+    {
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
+    }
+}

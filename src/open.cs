@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class open : MonoBehaviour
+{
+    public GameObject opengameob;
+    public bool opend;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        touch opens = GetComponent<touch>();
+        if (opens.ss)
+        {
+            if (opend)
+            {
+                opend = false;
+            }
+            else
+            {
+                opend = true;
+            }
+        }
+        opengameob.SetActive(opend);
+        
+    }
+}

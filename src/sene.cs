@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class sene : MonoBehaviour
+{
+    public string stagename;
+    public GameObject anm;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        botton senes = GetComponent<botton>();
+        if (senes.inp)
+        {
+            anm.SetActive(true);
+            Animator anim = anm.GetComponent<Animator>();
+            anim.SetBool("gobuy", true);
+            Invoke("starat", 1f);
+        }
+        
+    }
+    void starat()
+    {
+        SceneManager.LoadScene(stagename);
+    }
+}
