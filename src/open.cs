@@ -13,8 +13,8 @@ public class open : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        touch opens = GetComponent<touch>();
-        if (opens.ss)
+        enterfree opens = GetComponent<enterfree>();
+        if (opens.touch)
         {
             if (opend)
             {
