@@ -29,6 +29,14 @@ namespace UnityEngine
         public int GetInteger(string name) => values.TryGetValue(name, out float value) ? (int)value : 0;
 
         public bool GetBool(string name) => GetInteger(name) != 0;
+
+        // A copy keeps its own parameters.
+        internal override Component Clone(GameObject owner)
+        {
+            Animator copy = (Animator)base.Clone(owner);
+            copy.values = new Dictionary<string, float>(values);
+            return copy;
+        }
     }
 
     public class AudioClip : Object

@@ -112,15 +112,11 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        internal Component Clone(GameObject owner)
+        internal virtual Component Clone(GameObject owner)
         {
             Component copy = (Component)MemberwiseClone();
             copy.gameObject = owner;
             copy.started = false;
-            if (copy is Animator animator)
-            {
-                animator.values = new Dictionary<string, float>(animator.values);
-            }
             return copy;
         }
     }
