@@ -24,4 +24,4 @@ for (int frame = 0; frame <= 100 && goal.ranks.text == null; frame++)
         Console.WriteLine($"frame {frame,3}  player ({p.x:0.00}, {p.y:0.00})  pole {(player.n ? "N" : "S")}");
     }
 }
-Console.WriteLine($"timer {goal.timer.text}  rank {goal.ranks.text}  level saved {PlayerPrefs.GetInt(null)}");
+Console.WriteLine($"timer {goal.timer.text}  rank {goal.ranks.text}  level saved {PlayerPrefs.GetInt("levels")}");

@@ -26,7 +26,7 @@ public class Player : MonoBehaviour
     public GameObject efeect2;
     public bool hitFlag; //触ってるかどうか
     public int levelsatge;
-    string levels;
+    string levels = "levels";
     public GameObject clap;
     bool goalget;
     // Start is called before the first frame update
@@ -490,13 +490,13 @@ public class Player : MonoBehaviour
                                         
                                         if (xstick < -0.5 & rd.velocity.x > -movespeed)
                                         {
-                                            rd.AddForce(Vector2.right * -15f);
+                                            rd.AddForce(Vector2.right * -15f * Time.deltaTime / Time.fixedDeltaTime);
 
                                         }
                                         if (xstick > 0.5 & rd.velocity.x < movespeed)
                                         {
                                            
-                                            rd.AddForce(Vector2.right * 15f);
+                                            rd.AddForce(Vector2.right * 15f * Time.deltaTime / Time.fixedDeltaTime);
                                         }
                                     }
                                 }

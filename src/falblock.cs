@@ -29,8 +29,8 @@ public class falblock : MonoBehaviour
 
         }
     }
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step
+    void FixedUpdate()
     {
         rd.AddForce(transform.up * -20f);
         if (times > ontimes)

@@ -10,8 +10,8 @@ public class freemagnet : MonoBehaviour
         rd = GetComponent<Rigidbody2D>();
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step
+    void FixedUpdate()
     {
         rd.AddForce(Vector2.up * -500f);
     }

@@ -106,20 +106,20 @@ public class PlayerTests : World
     [InlineData(2, false)]
     public void GoalSavesAStageNotReachedBefore(int reached, bool saved)
     {
-        PlayerPrefs.SetInt(null, reached);
+        PlayerPrefs.SetInt("levels", reached);
         SceneManager.LoadScene(1);
         Player player = Stage.Player(0f, 0f);
         Stage.Box("goal", "goal", 0f, 0f, 1f, 1f, true);
         Engine.Frame(0.02f);
         Assert.Equal(reached, player.levelsatge);
         Assert.Equal(saved, player.clap.activeSelf);
-        Assert.Equal(saved ? 1 : reached, PlayerPrefs.GetInt(null));
+        Assert.Equal(saved ? 1 : reached, PlayerPrefs.GetInt("levels"));
     }
 
     [Fact]
     public void MarkerShowsOnceReachedAndItsPanelWhileThePlayerStandsIn()
     {
-        PlayerPrefs.SetInt(null, 1);
+        PlayerPrefs.SetInt("levels", 1);
         Player player = Stage.Player(0f, 0f);
         hyoji reached = Marker(1, 0f);
         hyoji locked = Marker(2, 5f);

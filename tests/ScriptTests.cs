@@ -197,6 +197,28 @@ public class ScriptTests : World
         return shell;
     }
 
+    // Forces act once a physics step: at 100 or 25 frames a second falls and pushes gain as at 50.
+    [Theory]
+    [InlineData(0.01f)]
+    [InlineData(0.04f)]
+    public void ForcesDoNotHangOnTheFrameRate(float dt)
+    {
+        Rigidbody2D magnet = Body(Stage.Box("magnet", "Untagged", 0f, 0f, 1f, 1f, false));
+        magnet.gameObject.AddComponent<freemagnet>();
+        Rigidbody2D block = Body(Stage.Box("falblock", "block", 5f, 0f, 1f, 1f, false));
+        block.gameObject.AddComponent<falblock>();
+        Rigidbody2D shell = Shell("shell", 10f, true).GetComponent<Rigidbody2D>();
+        Rigidbody2D player = Stage.Player(0f, 20f).GetComponent<Rigidbody2D>();
+        Input.SetAxis("Horizontal", 1f);
+        Run(0.04f, dt);
+        float x = player.velocity.x;
+        Run(0.04f, dt);
+        Assert.Equal(-40f, magnet.velocity.y, 3);
+        Assert.Equal(-1.6f, block.velocity.y, 3);
+        Assert.Equal(-1.6f, shell.velocity.y, 3);
+        Assert.Equal(1.8f, player.velocity.x - x, 3);
+    }
+
     [Fact]
     public void ShellFliesStraightIntoABlockOrArcsAndSpins()
     {

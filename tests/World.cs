@@ -27,11 +27,11 @@ public abstract class World : IDisposable
         PlayerPrefs.DeleteAll();
     }
 
-    protected static void Run(float seconds)
+    protected static void Run(float seconds, float dt = 0.02f)
     {
-        for (int frame = 0; frame < Math.Round(seconds / 0.02f); frame++)
+        for (int frame = 0; frame < Math.Round(seconds / dt); frame++)
         {
-            Engine.Frame(0.02f);
+            Engine.Frame(dt);
         }
     }
 

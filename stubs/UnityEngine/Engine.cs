@@ -8,6 +8,7 @@ namespace UnityEngine
     public static class Engine
     {
         static double clock;
+        static double physicsClock;
         static List<(double at, System.Action action)> timers = new List<(double, System.Action)>();
 
         internal static void Later(float delay, System.Action action)
@@ -15,15 +16,19 @@ namespace UnityEngine
             timers.Add((clock + delay, action));
         }
 
-        // One frame of dt: Start for new behaviours, FixedUpdate, a physics step, Update, the Invoke calls
-        // and Destroys that are due, then this frame's presses end.
+        // One frame of dt: Start for new behaviours, FixedUpdate and a physics step for each fixedDeltaTime
+        // that is due, Update, the Invoke calls and Destroys that are due, then this frame's presses end.
         public static void Frame(float dt)
         {
-            Time.deltaTime = dt;
             clock += dt;
             Each("Start");
-            Each("FixedUpdate");
-            Physics2D.Step(dt);
+            Time.deltaTime = Time.fixedDeltaTime;
+            for (; physicsClock + Time.fixedDeltaTime <= clock + 0.0001; physicsClock += Time.fixedDeltaTime)
+            {
+                Each("FixedUpdate");
+                Physics2D.Step(Time.fixedDeltaTime);
+            }
+            Time.deltaTime = dt;
             Each("Update");
             for (int i = 0; i < timers.Count; i++)
             {
@@ -57,6 +62,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
+        public static float fixedDeltaTime = 0.02f;
     }
 
     public static class Input
@@ -94,7 +100,6 @@ namespace UnityEngine
         }
     }
 
-    // The engine takes a null key like any other key.
     public static class PlayerPrefs
     {
         const string file = "PlayerPrefs.txt";
@@ -114,11 +119,11 @@ namespace UnityEngine
             return values;
         }
 
-        public static int GetInt(string key) => Values().TryGetValue(key ?? "", out int value) ? value : 0;
+        public static int GetInt(string key) => Values().TryGetValue(key, out int value) ? value : 0;
 
         public static void SetInt(string key, int value)
         {
-            Values()[key ?? ""] = value;
+            Values()[key] = value;
         }
 
         public static void Save()
