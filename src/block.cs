@@ -13,8 +13,7 @@ public class block : MonoBehaviour
     void Update()
     {
         SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer>();
-        BoxCollider2D boxCollider = GetComponent<BoxCollider2D>();
-        boxCollider.size = spriteRenderer.size;
+        GetComponent<BoxCollider2D>().size = spriteRenderer.size;
         deadarea.size = new Vector2(spriteRenderer.size.x - 0.1f, spriteRenderer.size.y - 0.1f);
     }
 }

@@ -14,14 +14,13 @@ public class hyoji : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Player hy = pl.GetComponent<Player>();
-        if (hy.levelsatge < mynumber)
+        if (pl.GetComponent<Player>().levelsatge < mynumber)
         {
-            this.gameObject.SetActive(false);
+            gameObject.SetActive(false);
         }
         else
         {
-            this.gameObject.SetActive(true);
+            gameObject.SetActive(true);
 
         }
     }

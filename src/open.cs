@@ -13,8 +13,7 @@ public class open : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        enterfree opens = GetComponent<enterfree>();
-        if (opens.touch)
+        if (GetComponent<enterfree>().touch)
         {
             if (opend)
             {

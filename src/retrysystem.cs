@@ -12,12 +12,10 @@ public class retrysystem : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        botton move = GetComponent<botton>();
-        if (move.inp)
+        if (GetComponent<botton>().inp)
         {
             anm.SetActive(true);
-            Animator anim = anm.GetComponent<Animator>();
-            anim.SetBool("gobuy", true);
+            anm.GetComponent<Animator>().SetBool("gobuy", true);
             Invoke("start", 1f);
         }
     }

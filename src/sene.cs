@@ -13,12 +13,10 @@ public class sene : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        botton senes = GetComponent<botton>();
-        if (senes.inp)
+        if (GetComponent<botton>().inp)
         {
             anm.SetActive(true);
-            Animator anim = anm.GetComponent<Animator>();
-            anim.SetBool("gobuy", true);
+            anm.GetComponent<Animator>().SetBool("gobuy", true);
             Invoke("starat", 1f);
         }
         
