@@ -279,9 +279,9 @@ public class Player : MonoBehaviour
                         hitmagnet = false;
                         for (int i = 1; i <= 3; i++)
                         {
-                            Transform CheckWall2 = transform.Find("CheckG" + i.ToString());
-                            Collider2D[] cols2 = Physics2D.OverlapPointAll(CheckWall2.position);
-                            foreach (Collider2D col in cols2)
+                            Transform checkGround = transform.Find("CheckG" + i);
+                            Collider2D[] groundCols = Physics2D.OverlapPointAll(checkGround.position);
+                            foreach (Collider2D col in groundCols)
                             {
                                 if (col.gameObject.tag == "block" | col.gameObject.tag == "moveblock")
                                 {
@@ -290,9 +290,9 @@ public class Player : MonoBehaviour
                             }
                             for (int i2 = 1; i2 <= 3; i2++)
                             {
-                                Transform CheckWall = transform.Find("Check" + i2.ToString());
-                                Collider2D[] cols = Physics2D.OverlapPointAll(CheckWall.position);
-                                foreach (Collider2D col in cols)
+                                Transform checkMagnet = transform.Find("Check" + i2);
+                                Collider2D[] magnetCols = Physics2D.OverlapPointAll(checkMagnet.position);
+                                foreach (Collider2D col in magnetCols)
                                 {
 
                                     if (col.gameObject.tag == "SLeft" || col.gameObject.tag == "SRight" | col.gameObject.tag == "Sup" | col.gameObject.tag == "Sdown" | col.gameObject.tag == "Sall")
